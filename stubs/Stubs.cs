@@ -82,12 +82,13 @@ namespace MonoMod.RuntimeDetour
 	// Harmony runs `to(orig, self)` in place of `from`; orig runs from's body.
 	public class Hook
 	{
-		static Dictionary<MethodBase, MethodInfo> targets = new();
+		static Dictionary<MethodBase, (MethodInfo to, Delegate orig)> targets = new();
 		[ThreadStatic] static bool inOrig;
 
 		public Hook(MethodBase from, MethodInfo to)
 		{
-			targets[from] = to;
+			MethodInfo orig = typeof(Hook).GetMethod(nameof(Orig)).MakeGenericMethod(to.ReturnType);
+			targets[from] = (to, Delegate.CreateDelegate(to.GetParameters()[0].ParameterType, from, orig));
 			new Harmony(to.Name).Patch(from, new HarmonyMethod(typeof(Hook).GetMethod(nameof(Prefix))));
 		}
 
@@ -98,8 +99,8 @@ namespace MonoMod.RuntimeDetour
 				inOrig = false;
 				return true;
 			}
-			MethodInfo to = targets[__originalMethod], orig = typeof(Hook).GetMethod(nameof(Orig)).MakeGenericMethod(to.ReturnType);
-			__result = to.Invoke(null, [Delegate.CreateDelegate(to.GetParameters()[0].ParameterType, __originalMethod, orig), __instance]);
+			var (to, orig) = targets[__originalMethod];
+			__result = to.Invoke(null, [orig, __instance]);
 			return false;
 		}
 
