@@ -39,7 +39,7 @@ public class Plugin : BaseUnityPlugin
 
 			// Detours the public getter of slugPupMaxCount; the hook handler must keep the name
 			// and signature matched by GetMethod here.
-			Hook whatup = new Hook(typeof(StoryGameSession).GetProperty("slugPupMaxCount", BindingFlags.Instance | BindingFlags.Public).GetGetMethod(), typeof(Plugin).GetMethod("StoryGameSession_slugPupMaxCount_get"));
+			new Hook(typeof(StoryGameSession).GetProperty("slugPupMaxCount", BindingFlags.Instance | BindingFlags.Public).GetGetMethod(), typeof(Plugin).GetMethod("StoryGameSession_slugPupMaxCount_get"));
 		}
     }
 
